@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Empty MonoBehaviour with no fields or methods.
+/// </summary>
+public class main : MonoBehaviour {
+	
+	
+}
