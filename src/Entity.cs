@@ -1,7 +1,12 @@
+using System.Runtime;
+using System.Collections.Generic;
+using UnityEngine;
+
 /// <summary>
-/// Empty base shared by Block, Game and Player.
+/// Something a state machine can post actions to.
 /// </summary>
-public class Entity {
-	public Entity() {
-	}
+public interface Entity{
+	int getType();
+	void postActions(List<Actions.Handler> actions);
+	void collide(Collision collision);
 }
