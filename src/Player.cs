@@ -84,9 +84,7 @@ public class Player : Entity {
 		for(int i = 1; i < intensity/0.1f; i++) {
 			
 			bool colorCalcHit = false;
-			// The forward side stops one short of the last index, so the last block in the list is
-			// never darkened from this side.
-			if(blockIndex + i < GameTools.Level.Blocks.Count-1) {
+			if(blockIndex + i < GameTools.Level.Blocks.Count) {
 				if(GameTools.Level.Blocks[blockIndex + i].Dropped) {
 					UnityEngine.Vector3 blockPos = GameTools.Level.Blocks[blockIndex + i].World.transform.position;
 					// A dropped block below y -8 ends the spread in that direction, after that
