@@ -65,8 +65,8 @@ namespace UnityEngine {
 		}
 
 		// How far the box reaches from its centre along a unit axis.
-		private float reach(Vector3 axis) {
-			Vector3[] a = axes;
+		// A is the box's own axes, taken once per overlap.
+		private float reach(Vector3 axis, Vector3[] a) {
 			return (transform.localScale.x * Math.Abs(Vector3.Dot(a[0], axis)) + transform.localScale.y * Math.Abs(Vector3.Dot(a[1], axis))) / 2f;
 		}
 
@@ -77,9 +77,10 @@ namespace UnityEngine {
 			normal = new Vector3();
 			Vector3 gap = transform.position - other.transform.position;
 			gap.z = 0f;
-			foreach (Vector3 axis in axes.Concat(other.axes)) {
+			Vector3[] mine = axes, theirs = other.axes;
+			foreach (Vector3 axis in mine.Concat(theirs)) {
 				float d = Vector3.Dot(gap, axis);
-				float o = reach(axis) + other.reach(axis) - Math.Abs(d);
+				float o = reach(axis, mine) + other.reach(axis, theirs) - Math.Abs(d);
 				if (o < depth) {
 					depth = o;
 					normal = d < 0f ? -1f * axis : axis;
