@@ -4,8 +4,8 @@
 public class Block : Entity {
 	private UnityEngine.GameObject world;
 	/// <summary>
-	/// Brightness used for the red and green channels. It starts at 1 and only ever decreases
-	/// through setColor.
+	/// Brightness used for the red and green channels. It starts at 1, decreases through setColor
+	/// and is clamped to 0..1 by updateColor.
 	/// </summary>
 	private float color;
 	
@@ -63,16 +63,16 @@ public class Block : Entity {
 	
 	/// <summary>
 	/// Subtracts from brightness, so a larger intensity darkens the block more. Repeated hits add
-	/// up and can push the value below zero.
+	/// up; updateColor clamps the value at zero.
 	/// </summary>
 	public void setColor(float intensity) {
 		color-=intensity;
 	}
 	
 	public void updateColor() {
-		if(color <= 1) {
+		if(color >= 0 && color <= 1) {
 		} else {
-			UnityEngine.Mathf.Clamp(color , 0 , 1);
+			color = UnityEngine.Mathf.Clamp(color , 0 , 1);
 		}
 		
 		// Blue is kept from the material, so darkening fades only red and green.
@@ -94,7 +94,7 @@ public class Block : Entity {
 		        	world.rigidbody.useGravity = true;
 		        	world.rigidbody.constraints = UnityEngine.RigidbodyConstraints.FreezePositionX |
 				    UnityEngine.RigidbodyConstraints.FreezePositionZ;
- 				world.rigidbody.constraints = UnityEngine.RigidbodyConstraints.FreezeRotation;
+ 				world.rigidbody.constraints |= UnityEngine.RigidbodyConstraints.FreezeRotation;
 		        	// Resets the 1.05 width given at creation back to 1.
 		        	world.collider.transform.localScale = new UnityEngine.Vector3(1f, 1f, 1f);
 					

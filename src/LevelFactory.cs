@@ -48,11 +48,11 @@ public class LevelFactory {
 			string[] lineData = rawData[i].Split(',');
 			
 			UnityEngine.Vector3 pos = new UnityEngine.Vector3();
-			// float.Parse uses the current culture, and a line with fewer than three fields
-			// throws.
-			pos.x = float.Parse(lineData[0]);
-			pos.y = float.Parse(lineData[1]);
-			pos.z = float.Parse(lineData[2]);
+			// The numbers are read with the invariant culture, whatever the machine's locale; a
+			// line with fewer than three fields throws.
+			pos.x = float.Parse(lineData[0], System.Globalization.CultureInfo.InvariantCulture);
+			pos.y = float.Parse(lineData[1], System.Globalization.CultureInfo.InvariantCulture);
+			pos.z = float.Parse(lineData[2], System.Globalization.CultureInfo.InvariantCulture);
 			pos += offset;
 
 			UnityEngine.GameObject block = UnityEngine.GameObject.CreatePrimitive(UnityEngine.PrimitiveType.Cube);

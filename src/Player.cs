@@ -67,7 +67,7 @@ public class Player : Entity {
 	}
 	
 	public int getType(){
-		return EntityTypes.BLOCK;
+		return EntityTypes.PLAYER;
 	}
 	
 	/// <summary>

@@ -14,6 +14,17 @@ public class JobTests {
 		Assert.Equal(Level.levelData.Length, blocks.Count);
 		Assert.Equal(new Vector3(0f, 1f, 0f), player.World.transform.position);
 		Assert.Equal(new[] { "REBOUND", "PRESS ANY KEY TO START", "ALEX RIVERS   JORDAN BLAKE   SAM TAYLOR" }, texts());
+
+		// A locale with a comma as decimal mark and its own minus sign reads the same level.
+		System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("ar-MA");
+		try {
+			fresh();
+			frames(1);
+		} finally {
+			System.Globalization.CultureInfo.CurrentCulture = culture;
+		}
+		Assert.Equal(new Vector3(-25f, -8f, 0f), blocks[0].World.transform.position);
 	}
 
 	[Fact]

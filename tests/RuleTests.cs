@@ -25,7 +25,7 @@ public class RuleTests {
 		blocks[20].update();
 		blocks[20].World.transform.position = new Vector3(-5f, -9f, 0f);
 		player.collide(new Collision(blocks[21].World));
-		Assert.Equal(-0.2f, brightness(blocks[20]), 3);
+		Assert.Equal(0f, brightness(blocks[20]), 3);
 		Assert.Equal(1f, brightness(blocks[19]));
 	}
 
