@@ -91,9 +91,9 @@ public class Game : Entity {
 		
 		//Initialize State objects
 		State menuState = new State(menuActions, null, null);
-		State idleState = new State(idleActions, (Actions.Handler)GameActions.initMenu, (Actions.Handler)GameActions.removeMenu);
-		State playState = new State(playActions, (Actions.Handler)GameActions.initUI, (Actions.Handler)GameActions.removeUI);
-		State endState = new State(endActions, (Actions.Handler)GameActions.initEndUI, (Actions.Handler)GameActions.removeEndUI);
+		State idleState = new State(idleActions, GameActions.initMenu, GameActions.removeMenu);
+		State playState = new State(playActions, GameActions.initUI, GameActions.removeUI);
+		State endState = new State(endActions, GameActions.initEndUI, GameActions.removeEndUI);
 		
 		//Initialize the state machine to have all states
 		System.Collections.Generic.List<State> states = new System.Collections.Generic.List<State>();

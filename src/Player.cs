@@ -171,7 +171,7 @@ public class Player : Entity {
 		TransitionConditions.Handler playerDeactivate = PlayerTransitions.deactivate;
 		
 		//Initialize State objects
-		State updateState = new State(updateActions, (Actions.Handler)PlayerActions.enablePhysics, (Actions.Handler)PlayerActions.disablePhysics);
+		State updateState = new State(updateActions, PlayerActions.enablePhysics, PlayerActions.disablePhysics);
 		State idleState = new State(null, null, null);
 		
 		//Initialize the state machine to have all states
