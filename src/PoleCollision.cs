@@ -55,37 +55,36 @@ public class PoleCollision : MonoBehaviour {
 		tantDeg = 0.0f;
 		if (Ztheta >= 0.0f && Ztheta < 45.0f)
 		{
-			// 0.017453292 converts degrees to radians.
-			tantDeg = Mathf.Tan(Ztheta*0.017453292f);
+			tantDeg = Mathf.Tan(Ztheta*Mathf.Deg2Rad);
 			
 		}
 		else if (Ztheta >= 45.0f && Ztheta < 90.0f)
 		{
-			tantDeg = 1.0f/Mathf.Tan(Ztheta*0.017453292f);
+			tantDeg = 1.0f/Mathf.Tan(Ztheta*Mathf.Deg2Rad);
 		}
 		else if (Ztheta >= 90.0f && Ztheta < 135.0f)
 		{
-			tantDeg = 1.0f/Mathf.Tan(Ztheta*0.017453292f);
+			tantDeg = 1.0f/Mathf.Tan(Ztheta*Mathf.Deg2Rad);
 		}
 		else if (Ztheta >= 135.0f && Ztheta < 180.0f)
 		{
-			tantDeg = Mathf.Tan(Ztheta*0.017453292f);		
+			tantDeg = Mathf.Tan(Ztheta*Mathf.Deg2Rad);		
 		}
 		else if (Ztheta >= 180.0f && Ztheta < 225.0f)
 		{
-			tantDeg = Mathf.Tan(Ztheta*0.017453292f);						
+			tantDeg = Mathf.Tan(Ztheta*Mathf.Deg2Rad);						
 		}
 		else if (Ztheta >= 225.0f && Ztheta < 270.0f)
 		{
-			tantDeg = 1.0f/Mathf.Tan(Ztheta*0.017453292f);
+			tantDeg = 1.0f/Mathf.Tan(Ztheta*Mathf.Deg2Rad);
 		}
 		else if (Ztheta >= 270.0f && Ztheta < 315.0f)
 		{
-			tantDeg = 1.0f/Mathf.Tan(Ztheta*0.017453292f);		
+			tantDeg = 1.0f/Mathf.Tan(Ztheta*Mathf.Deg2Rad);		
 		}
 		else if (Ztheta >= 315.0f && Ztheta < 360.0f)
 		{
-			tantDeg = Mathf.Tan(Ztheta*0.017453292f);
+			tantDeg = Mathf.Tan(Ztheta*Mathf.Deg2Rad);
 		}
 	
 		if (tantDeg < 0.0f)

@@ -53,6 +53,7 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
+		public const float Deg2Rad = (float)(Math.PI / 180);
 		public static float Clamp(float value, float min, float max) { return Math.Max(min, Math.Min(max, value)); }
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Tan(float f) { return (float)Math.Tan(f); }
