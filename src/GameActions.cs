@@ -8,8 +8,8 @@ public class GameActions : Actions {
 	/// </summary>
 	public static void initalize(Entity actor){
 		System.String file = "Resources/levels/ground.txt";
-		float blockSize = 40.0f;
-		LevelData _level = LevelFactory.createLevel(file, blockSize);
+		float rotationSpeed = 40.0f;
+		LevelData _level = LevelFactory.createLevel(file, rotationSpeed);
 		GameTools.setLevel(_level);
 	}
 	
