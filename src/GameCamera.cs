@@ -29,23 +29,23 @@ public class GameCamera {
 	
 	public static void update() {
 		UnityEngine.Vector3 v;
-		UnityEngine.Vector3 champion = GameTools.Level.Player.World.transform.position;
+		UnityEngine.Vector3 focus = GameTools.Level.Player.World.transform.position;
 		
 		if(first) {
-			groundY = getGroundHeight(champion.x, champion.y, champion.z);
+			groundY = getGroundHeight(focus.x, focus.y, focus.z);
 			first = false;
 		}
 		
-		float playerY = champion.y-groundY;
-		champion.y+=abovePlayer;
+		float playerY = focus.y-groundY;
+		focus.y+=abovePlayer;
 		
-		float newY = champion.y-groundY;
+		float newY = focus.y-groundY;
 		float newCamY = groundY+newY/2f;
 		float zoom = newY/2f;
 		
 		newCamY -= belowGround;
 		
-		v = new UnityEngine.Vector3(champion.x,newCamY,-10f);
+		v = new UnityEngine.Vector3(focus.x,newCamY,-10f);
 		// At 6 units or less above the ground, both the zoom and the camera height stay where they
 		// were, and only x follows.
 		if(playerY > minZoom) {
