@@ -34,21 +34,21 @@ public class GUIManager{
 		}
 	}
 	
-	private static void drawLabel(GUIObject _guiLable){
-		skin.label.fontSize = _guiLable.Size;
+	private static void drawLabel(GUIObject _guiLabel){
+		skin.label.fontSize = _guiLabel.Size;
 		// The font is loaded from Resources on every draw, not cached.
 		skin.label.font =  Resources.Load("Materials/GUI/DANCINGD", typeof(Font)) as Font;
 		skin.label.alignment = TextAnchor.MiddleCenter;
 		// A new GUIStyle copies the shared skin's settings, so each call draws with the size set
 		// just above.
-		GUI.Label(_guiLable.GuiRect, _guiLable.Content, new GUIStyle(skin.label));
+		GUI.Label(_guiLabel.GuiRect, _guiLabel.Content, new GUIStyle(skin.label));
 	}
 	
-	private static void drawButton(GUIObject _guiLable){
-		skin.button.fontSize = _guiLable.Size;
-		if(GUI.Button(_guiLable.GuiRect, _guiLable.Content, new GUIStyle(skin.button))){
+	private static void drawButton(GUIObject _guiButton){
+		skin.button.fontSize = _guiButton.Size;
+		if(GUI.Button(_guiButton.GuiRect, _guiButton.Content, new GUIStyle(skin.button))){
 			// A button with a null function throws here when clicked.
-			_guiLable.ButtonFunction();
+			_guiButton.ButtonFunction();
 		}
 	}
 	
