@@ -83,19 +83,19 @@ public class Player : Entity {
 		
 		for(int i = 1; i < intensity/0.1f; i++) {
 			
-			bool colorCalcHit = false;
+			bool stopSpread = false;
 			if(blockIndex + i < GameTools.Level.Blocks.Count) {
 				if(GameTools.Level.Blocks[blockIndex + i].Dropped) {
 					UnityEngine.Vector3 blockPos = GameTools.Level.Blocks[blockIndex + i].World.transform.position;
 					// A dropped block below y -8 ends the spread in that direction, after that
 					// block itself has taken its share.
 					if(blockPos.y < -8f) {
-						colorCalcHit = true;
+						stopSpread = true;
 					}
 				}
 				GameTools.Level.Blocks[blockIndex + i].setColor(intensity-0.1f*i);
 			}
-			if(colorCalcHit) {
+			if(stopSpread) {
 				break;
 			}
 		}
@@ -103,17 +103,17 @@ public class Player : Entity {
 		
 		for(int i = 1; i < intensity/0.1f; i++) {
 			
-			bool colorCalcHit = false;
+			bool stopSpread = false;
 			if(blockIndex - i >= 0) {
 				if(GameTools.Level.Blocks[blockIndex - i].Dropped) {
 					UnityEngine.Vector3 blockPos = GameTools.Level.Blocks[blockIndex - i].World.transform.position;
 					if(blockPos.y < -8f) {
-						colorCalcHit = true;
+						stopSpread = true;
 					}
 				}
 				GameTools.Level.Blocks[blockIndex - i].setColor(intensity-0.1f*i);
 			}
-			if(colorCalcHit) {
+			if(stopSpread) {
 				break;
 			}
 		}
